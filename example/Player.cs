@@ -73,7 +73,7 @@ public class Player
 		var scripts = objects.SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ();
 		foreach (var s in scripts)
 			if (s.enabled && s.gameObject.activeInHierarchy)
-				Send (s.gameObject, "Update", s);
+				Call (s, "Update");
 		foreach (var s in scripts)
 			s.ResumeCoroutines ();
 		foreach (var o in objects) {
@@ -112,16 +112,20 @@ public class Player
 
 	static void Contact ((BoxCollider2D, BoxCollider2D) pair, string message)
 	{
-		Send (pair.Item1.gameObject, message, null, pair.Item2);
-		Send (pair.Item2.gameObject, message, null, pair.Item1);
+		Send (pair.Item1.gameObject, message, pair.Item2);
+		Send (pair.Item2.gameObject, message, pair.Item1);
 	}
 
-	// Calls the message on each script of the object (or on the one script given), as the engine does.
-	static void Send (GameObject o, string message, MonoBehaviour only = null, params object[] args)
+	// Calls the message on each script of the object, as the engine does.
+	static void Send (GameObject o, string message, params object[] args)
 	{
 		foreach (var s in o.GetComponents<MonoBehaviour> ())
-			if (only == null || s == only)
-				s.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (s, args);
+			Call (s, message, args);
+	}
+
+	static void Call (MonoBehaviour s, string message, params object[] args)
+	{
+		s.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (s, args);
 	}
 
 	void Load (string scene)
