@@ -45,9 +45,9 @@ public class Player
 			tap.Invoke (script, null);
 			Frame ();
 		} else if (words.Length == 1 && words [0] == "Escape") {
-			Input.heldKey = KeyCode.Escape;
+			Input.heldKey = Input.downKey = KeyCode.Escape;
 			Frame ();
-			Input.heldKey = KeyCode.None;
+			Input.heldKey = Input.downKey = KeyCode.None;
 		} else if (words.Length == 2 && words [0] == "wait" && Number (words [1], out x)) {
 			for (int i = 0; i < Math.Round (x / Time.deltaTime) && !Application.quit; i++)
 				Frame ();

@@ -25,7 +25,7 @@ using ChartboostSDK;
 		void Update()
 		{
 			// Unlike in the dress-up scene, Escape opens the exit menu here at any time.
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				exitMenu.SetActive (true);
 				exitOn = true;
 			}

@@ -37,7 +37,7 @@ using UnityEngine.UI;
 		void Update()
 		{
 			// Escape returns to the main menu at once, without asking.
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 
 				Application.LoadLevel ("MainMenu");
 			}

@@ -233,14 +233,19 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Host: the key held and whether the finger is down at mousePosition, for this frame.
-		public static KeyCode heldKey;
+		// Host: the key held, the key pressed down, and whether the finger is down at mousePosition, for this frame.
+		public static KeyCode heldKey, downKey;
 		public static bool fingerDown;
 		public static Vector3 mousePosition;
 
 		public static bool GetKey (KeyCode key)
 		{
 			return key != KeyCode.None && key == heldKey;
+		}
+
+		public static bool GetKeyDown (KeyCode key)
+		{
+			return key != KeyCode.None && key == downKey;
 		}
 
 		public static bool GetMouseButton (int button)

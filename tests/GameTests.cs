@@ -143,6 +143,11 @@ public class GameTests
 	{
 		Start ("Selection", "Escape");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		// Held on for a few more frames, the press does not open the menu's exit menu.
+		Input.heldKey = KeyCode.Escape;
+		Play ("wait 0.2");
+		Input.heldKey = KeyCode.None;
+		Assert.False (Shown ("exitMenu"));
 	}
 
 	[Fact]
