@@ -51,7 +51,7 @@ public class ClothSelectionController : MonoBehaviour
 	public Canvas myCanvas;
 	private Vector2 pos;
 
-	float temp=0;
+	float ironingTime=0;
 	public float minimum = 0.0f;
 	public float maximum = 1f;
 	public float duration = 2.0f;
@@ -228,11 +228,11 @@ public class ClothSelectionController : MonoBehaviour
 			StartCoroutine (RemoveShower ());
 		}
 
-		// ironCollision is public and set from outside; temp only grows while it is true, so
+		// ironCollision is public and set from outside; ironingTime only grows while it is true, so
 		// lifting the iron pauses the fade rather than resetting it.
 		if(ironCollision) 
 		{
-			temp += Time.deltaTime;
+			ironingTime += Time.deltaTime;
 			RemoveWater ();
 		}
 
@@ -507,10 +507,10 @@ public class ClothSelectionController : MonoBehaviour
 	//iron screen
 	void RemoveWater ()
 	{
-	    // temp counts seconds of iron contact, so the spray stays fully opaque for the first 0.5 s
+	    // ironingTime counts seconds of iron contact, so the spray stays fully opaque for the first 0.5 s
 	    // and then fades over duration seconds; SmoothStep clamps t, so with duration 2 the alpha
-	    // is 1 at temp 0.5, 0.5 at temp 1.5 and 0 from temp 2.5 on.
-	    float t = (temp - 0.5f) / duration;
+	    // is 1 at ironingTime 0.5, 0.5 at 1.5 and 0 from 2.5 on.
+	    float t = (ironingTime - 0.5f) / duration;
 		waterSpry.GetComponent<Image>().color = new Color (1f, 1f, 1f, Mathf.SmoothStep (maximum, minimum, t));
 		waterSpry1.GetComponent<Image>().color = new Color (1f, 1f, 1f, Mathf.SmoothStep (maximum, minimum, t));
 		waterSpry2.GetComponent<Image>().color = new Color (1f, 1f, 1f, Mathf.SmoothStep (maximum, minimum, t));
